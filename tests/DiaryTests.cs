@@ -50,8 +50,34 @@ namespace DiaryApplication
         static frmFindText OpenSearchWindow()
         {
             Find<Button>(Program.frmMain, "btnSearch").PerformClick();
-            return (frmFindText)Program.frmMain.OwnedForms[0];
+            frmFindText find = (frmFindText)Program.frmMain.OwnedForms[0];
+            // Lets the empty page that Load sets finish loading.
+            PumpUntil(() => Find<WebBrowser>(find, "webFindList").Document != null);
+            return find;
         }
+
+        static void EnterDate(TextBox txtDate, string strDate)
+        {
+            txtDate.Focus();
+            txtDate.Text = strDate;
+            ((frmFindText)txtDate.FindForm()).txtFind.Focus();
+        }
+
+        // Clicks Search, waits for the search to run and returns the result list's HTML.
+        static string Search(frmFindText find, string strFind, bool bMatchCase = false, bool bMatchWords = false)
+        {
+            find.txtFind.Text = strFind;
+            Find<CheckBox>(find, "xbCase").Checked = bMatchCase;
+            Find<CheckBox>(find, "xbWholeWords").Checked = bMatchWords;
+            WebBrowser webFindList = Find<WebBrowser>(find, "webFindList");
+            bool bDone = false;
+            webFindList.DocumentCompleted += delegate { bDone = true; };
+            Find<Button>(find, "btnShowAll").PerformClick();
+            PumpUntil(() => bDone);
+            return webFindList.DocumentText;
+        }
+
+        const string Yellow = "<span style='background-color:yellow'>";
 
         [Fact]
         public void StartLoadsTheDiaryFile()
@@ -112,6 +138,74 @@ namespace DiaryApplication
             Program.frmMain.m_SearchInfo.MatchWords = true;
             btnFindNext.PerformClick();
             Assert.Equal(32, txtEntry.SelectionStart);
+        }
+
+        [Fact]
+        public void SearchListsEntriesWithEveryTermNewestFirst()
+        {
+            string strList = Search(OpenSearchWindow(), "red car");
+            Assert.Equal("red car", Program.frmMain.txtSearch.Text);
+            Assert.DoesNotContain("October 17", strList);
+            Assert.True(strList.IndexOf("November 14, 2026") < strList.IndexOf("October 3, 2026"));
+            Assert.Contains("<div>Bought a " + Yellow + "red</span> " + Yellow + "car</span>.</div>", strList);
+            Assert.DoesNotContain("dealer", strList);
+        }
+
+        [Fact]
+        public void AQuotedPhraseIsOneTerm()
+        {
+            string strList = Search(OpenSearchWindow(), "\"a red car\"");
+            Assert.Contains(Yellow + "a red car</span>", strList);
+            Assert.DoesNotContain("November 14", strList);
+        }
+
+        [Fact]
+        public void MatchCaseNarrowsTheSearch()
+        {
+            string strList = Search(OpenSearchWindow(), "Red", true);
+            Assert.Contains("November 14", strList);
+            Assert.DoesNotContain("October 3", strList);
+        }
+
+        [Fact]
+        public void MatchWholeWordsNarrowsTheSentences()
+        {
+            frmFindText find = OpenSearchWindow();
+            Assert.Contains("needs new", Search(find, "tyre"));
+            Assert.DoesNotContain("needs new", Search(find, "tyre", false, true));
+        }
+
+        [Fact]
+        public void DatesBoundTheSearchAndADatesOnlySearchListsWholeEntries()
+        {
+            frmFindText find = OpenSearchWindow();
+            EnterDate(find.txtStartDate, "October 10, 2026");
+            EnterDate(find.txtEndDate, "November 1, 2026");
+            string strList = Search(find, "");
+            Assert.Contains("October 17, 2026</a></b>: Rain all day. The car is in the carport.</div>", strList);
+            Assert.DoesNotContain("October 3", strList);
+            Assert.DoesNotContain("November 14", strList);
+        }
+
+        [Fact]
+        public void NoMatchSaysSo()
+        {
+            Assert.Contains("No entries found containing \"snow\"", Search(OpenSearchWindow(), "snow"));
+        }
+
+        [Fact]
+        public void OpeningAResultShowsTheEntryWithTheTermSelected()
+        {
+            frmFindText find = OpenSearchWindow();
+            string strList = Search(find, "lake", true);
+            string strLink = System.Text.RegularExpressions.Regex.Match(strList, "href='(entry:[^']*)'").Groups[1].Value;
+            Find<WebBrowser>(find, "webFindList").Navigate(strLink);
+            RichTextBox txtEntry = Find<RichTextBox>(Program.frmMain, "txtEntry");
+            PumpUntil(() => txtEntry.SelectionLength > 0);
+            Assert.StartsWith("Bought a red car.", txtEntry.Text);
+            Assert.Equal("lake", txtEntry.SelectedText);
+            Assert.True(Program.frmMain.m_SearchInfo.MatchCase);
+            Assert.False(Program.frmMain.m_SearchInfo.MatchWords);
         }
     }
 }

@@ -46,8 +46,9 @@ namespace DiaryApplication
             Program.frmMain.txtSearch.Text = txtFind.Text;
             MaximumSize = Size.Empty;
 
-            // Makes room for the status bar that is about to be shown.
-            MinimumSize = new Size(MinimumSize.Width, MinimumSize.Height + StatusBar.Height);
+            // Makes room for the status bar that is about to be shown, once.
+            if (!StatusBar.Visible)
+                MinimumSize = new Size(MinimumSize.Width, MinimumSize.Height + StatusBar.Height);
             Height = Program.frmMain.Height;
             Width = Program.frmMain.Width / 2;
             StatusBar.Visible = true;
@@ -200,8 +201,9 @@ namespace DiaryApplication
                             string strSentence = Sentence;
                             foreach (Match m in r.Matches(txtFind.Text))
                             {
-                                strSentence = strSentence.Replace(m.Value.Trim(new char[] { '"' }),
-                                    "<span style='background-color:yellow'>" + m.Value.Trim(new char[] { '"' }) + "</span>");
+                                // Marks each match by the rule the sentences were found with, in its own case.
+                                strSentence = Regex.Replace(strSentence, strWholeWords + Regex.Escape(m.Value.Trim(new char[] { '"' })) + strWholeWords,
+                                    "<span style='background-color:yellow'>$0</span>", regExOptions);
                             }
                             Output.Append("<div>");
                             Output.Append(strSentence.Trim());

@@ -207,5 +207,26 @@ namespace DiaryApplication
             Assert.True(Program.frmMain.m_SearchInfo.MatchCase);
             Assert.False(Program.frmMain.m_SearchInfo.MatchWords);
         }
+
+        [Fact]
+        public void FurtherSearchesDoNotGrowTheMinimumSize()
+        {
+            frmFindText find = OpenSearchWindow();
+            // Mono's status bar shrinks to nothing while its items are hidden; kept at its height,
+            // as it is on Windows, the room made for it shows.
+            Find<StatusStrip>(find, "StatusBar").AutoSize = false;
+            Search(find, "car");
+            System.Drawing.Size minimumSize = find.MinimumSize;
+            Search(find, "car");
+            Assert.Equal(minimumSize, find.MinimumSize);
+        }
+
+        [Fact]
+        public void TermsAreMarkedByTheSearchRules()
+        {
+            frmFindText find = OpenSearchWindow();
+            Assert.Contains("<div>" + Yellow + "Red</span> car needs", Search(find, "red"));
+            Assert.Contains("The " + Yellow + "car</span> is in the carport.", Search(find, "car", false, true));
+        }
     }
 }

@@ -107,9 +107,7 @@ namespace DiaryApplication
         public void LeavingADateFieldRewritesTheDate()
         {
             frmFindText find = OpenSearchWindow();
-            find.txtStartDate.Focus();
-            find.txtStartDate.Text = "2026-10-05";
-            find.txtFind.Focus();
+            EnterDate(find.txtStartDate, "2026-10-05");
             Assert.Equal("October 5, 2026", find.txtStartDate.Text);
         }
 

@@ -43,6 +43,11 @@ namespace DiaryApplication
 
         private void btnShowAll_Click(System.Object sender, System.EventArgs e)
         {
+            // Enter clicks Search while a date field keeps the focus, before its Leave reads the date.
+            if (ActiveControl == txtStartDate)
+                txtStartDate_Leave(sender, e);
+            if (ActiveControl == txtEndDate)
+                txtEndDate_Leave(sender, e);
             Program.frmMain.txtSearch.Text = txtFind.Text;
             MaximumSize = Size.Empty;
 

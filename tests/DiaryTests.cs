@@ -183,6 +183,10 @@ namespace DiaryApplication
             Assert.Contains("October 17, 2026</a></b>: Rain all day. The car is in the carport.</div>", strList);
             Assert.DoesNotContain("October 3", strList);
             Assert.DoesNotContain("November 14", strList);
+            // A date typed and searched while its field still has the focus is used as shown.
+            find.txtStartDate.Focus();
+            find.txtStartDate.Text = "October 1, 2026";
+            Assert.Contains("October 3, 2026", Search(find, ""));
         }
 
         [Fact]

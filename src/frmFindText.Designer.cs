@@ -32,7 +32,7 @@ namespace DiaryApplication
             this.txtFind = new System.Windows.Forms.TextBox();
             this.xbCase = new System.Windows.Forms.CheckBox();
             this.xbWholeWords = new System.Windows.Forms.CheckBox();
-            this.btnShowAll = new System.Windows.Forms.Button();
+            this.btnSearch = new System.Windows.Forms.Button();
             this.StatusBar = new System.Windows.Forms.StatusStrip();
             this.lblSearching = new System.Windows.Forms.ToolStripStatusLabel();
             this.ProgressBar = new System.Windows.Forms.ToolStripProgressBar();
@@ -40,7 +40,7 @@ namespace DiaryApplication
             this.txtStartDate = new System.Windows.Forms.TextBox();
             this.lblDates = new System.Windows.Forms.Label();
             this.txtEndDate = new System.Windows.Forms.TextBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.lblTo = new System.Windows.Forms.Label();
             this.webFindList = new System.Windows.Forms.WebBrowser();
             this.StatusBar.SuspendLayout();
             this.SuspendLayout();
@@ -82,15 +82,15 @@ namespace DiaryApplication
             this.xbWholeWords.Text = "Match &whole words only";
             this.xbWholeWords.UseVisualStyleBackColor = true;
             // 
-            // btnShowAll
+            // btnSearch
             // 
-            this.btnShowAll.Location = new System.Drawing.Point(256, 80);
-            this.btnShowAll.Name = "btnShowAll";
-            this.btnShowAll.Size = new System.Drawing.Size(75, 23);
-            this.btnShowAll.TabIndex = 4;
-            this.btnShowAll.Text = "&Search";
-            this.btnShowAll.UseVisualStyleBackColor = true;
-            this.btnShowAll.Click += new System.EventHandler(this.btnShowAll_Click);
+            this.btnSearch.Location = new System.Drawing.Point(256, 80);
+            this.btnSearch.Name = "btnSearch";
+            this.btnSearch.Size = new System.Drawing.Size(75, 23);
+            this.btnSearch.TabIndex = 4;
+            this.btnSearch.Text = "&Search";
+            this.btnSearch.UseVisualStyleBackColor = true;
+            this.btnSearch.Click += new System.EventHandler(this.btnSearch_Click);
             // 
             // StatusBar
             // 
@@ -150,14 +150,14 @@ namespace DiaryApplication
             this.txtEndDate.TextChanged += new System.EventHandler(this.txtEndDate_TextChanged);
             this.txtEndDate.Leave += new System.EventHandler(this.txtEndDate_Leave);
             // 
-            // label1
+            // lblTo
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(200, 57);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(16, 13);
-            this.label1.TabIndex = 11;
-            this.label1.Text = "to";
+            this.lblTo.AutoSize = true;
+            this.lblTo.Location = new System.Drawing.Point(200, 57);
+            this.lblTo.Name = "lblTo";
+            this.lblTo.Size = new System.Drawing.Size(16, 13);
+            this.lblTo.TabIndex = 11;
+            this.lblTo.Text = "to";
             // 
             // webFindList
             // 
@@ -174,17 +174,17 @@ namespace DiaryApplication
             // 
             // frmFindText
             // 
-            this.AcceptButton = this.btnShowAll;
+            this.AcceptButton = this.btnSearch;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(345, 348);
             this.Controls.Add(this.txtEndDate);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.lblTo);
             this.Controls.Add(this.txtStartDate);
             this.Controls.Add(this.lblDates);
             this.Controls.Add(this.StatusBar);
             this.Controls.Add(this.webFindList);
-            this.Controls.Add(this.btnShowAll);
+            this.Controls.Add(this.btnSearch);
             this.Controls.Add(this.xbCase);
             this.Controls.Add(this.xbWholeWords);
             this.Controls.Add(this.txtFind);
@@ -205,7 +205,7 @@ namespace DiaryApplication
         private System.Windows.Forms.CheckBox xbCase;
         private System.Windows.Forms.CheckBox xbWholeWords;
         public System.Windows.Forms.TextBox txtFind;
-        private System.Windows.Forms.Button btnShowAll;
+        private System.Windows.Forms.Button btnSearch;
         private System.Windows.Forms.WebBrowser webFindList;
         private System.Windows.Forms.StatusStrip StatusBar;
         private System.Windows.Forms.ToolStripStatusLabel lblSearching;
@@ -214,6 +214,6 @@ namespace DiaryApplication
         public System.Windows.Forms.TextBox txtStartDate;
         private System.Windows.Forms.Label lblDates;
         public System.Windows.Forms.TextBox txtEndDate;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label lblTo;
     }
 }

@@ -41,7 +41,7 @@ namespace DiaryApplication
             SetButtonStates();
         }
 
-        private void btnShowAll_Click(System.Object sender, System.EventArgs e)
+        private void btnSearch_Click(System.Object sender, System.EventArgs e)
         {
             // Enter clicks Search while a date field keeps the focus, before its Leave reads the date.
             if (ActiveControl == txtStartDate)
@@ -62,7 +62,7 @@ namespace DiaryApplication
             ProgressBar.Visible = false;
             lblPercent.Visible = false;
             webFindList.DocumentText = m_strSearchListHeader + m_strFooter;
-            AcceptButton = btnShowAll;
+            AcceptButton = btnSearch;
         }
 
         private void webFindList_Navigating(object sender, System.Windows.Forms.WebBrowserNavigatingEventArgs e)
@@ -110,7 +110,7 @@ namespace DiaryApplication
         private void webFindList_DocumentCompleted(System.Object sender, System.Windows.Forms.WebBrowserDocumentCompletedEventArgs e)
         {
             // This handler also fires for the empty page set in Load. The status bar is shown only
-            // by btnShowAll_Click, whose DocumentText reset is what triggers the search.
+            // by btnSearch_Click, whose DocumentText reset is what triggers the search.
             if (!StatusBar.Visible)
                 return;
 
@@ -305,7 +305,7 @@ namespace DiaryApplication
             if (txtFind.Text.Length > 0 || txtStartDate.Text.Length > 0 || txtEndDate.Text.Length > 0)
                 bDisable = true;
 
-            btnShowAll.Enabled = bDisable;
+            btnSearch.Enabled = bDisable;
         }
 
         private void txtFind_TextChanged(object sender, EventArgs e)

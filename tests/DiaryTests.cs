@@ -72,7 +72,7 @@ namespace DiaryApplication
             WebBrowser webFindList = Find<WebBrowser>(find, "webFindList");
             bool bDone = false;
             webFindList.DocumentCompleted += delegate { bDone = true; };
-            Find<Button>(find, "btnShowAll").PerformClick();
+            Find<Button>(find, "btnSearch").PerformClick();
             PumpUntil(() => bDone);
             return webFindList.DocumentText;
         }
@@ -92,15 +92,15 @@ namespace DiaryApplication
         public void SearchIsEnabledOnlyWithATextOrADate()
         {
             frmFindText find = OpenSearchWindow();
-            Button btnShowAll = Find<Button>(find, "btnShowAll");
-            Assert.False(btnShowAll.Enabled);
+            Button btnSearch = Find<Button>(find, "btnSearch");
+            Assert.False(btnSearch.Enabled);
             find.txtFind.Text = "car";
-            Assert.True(btnShowAll.Enabled);
+            Assert.True(btnSearch.Enabled);
             find.txtFind.Text = "";
             find.txtEndDate.Text = "2026-10-20";
-            Assert.True(btnShowAll.Enabled);
+            Assert.True(btnSearch.Enabled);
             find.txtEndDate.Text = "";
-            Assert.False(btnShowAll.Enabled);
+            Assert.False(btnSearch.Enabled);
         }
 
         [Fact]

@@ -300,12 +300,12 @@ namespace DiaryApplication
         private void SetButtonStates()
         {
             // Determine if any search conditions exist.
-            bool bDisable = false;
-            // bDisable true enables the button, so searching needs at least one condition.
+            bool bEnable = false;
+            // Searching needs at least one condition.
             if (txtFind.Text.Length > 0 || txtStartDate.Text.Length > 0 || txtEndDate.Text.Length > 0)
-                bDisable = true;
+                bEnable = true;
 
-            btnSearch.Enabled = bDisable;
+            btnSearch.Enabled = bEnable;
         }
 
         private void txtFind_TextChanged(object sender, EventArgs e)

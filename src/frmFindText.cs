@@ -18,8 +18,8 @@ namespace DiaryApplication
             "<BODY><DIV style='font-family:Arial;font-size:10pt;height:100%; top:0;'>\n";
         const string m_strFooter = "</DIV></BODY></HTML>";
 
-        DateTime m_StartDate = new DateTime(0);
-        DateTime m_EndDate = new DateTime(0);
+        DateTime m_StartDate = DateTime.MinValue;
+        DateTime m_EndDate = DateTime.MinValue;
 
         public frmFindText()
         {
@@ -256,8 +256,7 @@ namespace DiaryApplication
             // Default value means no start date has been specified.
             if (txtStartDate.Text.Length == 0)
             {
-                // A zero-tick date means no start date was given.
-                m_StartDate = new DateTime(0);
+                m_StartDate = DateTime.MinValue;
                 return;
             }
 
@@ -280,7 +279,7 @@ namespace DiaryApplication
             // Default value means no end date has been specified.
             if (txtEndDate.Text.Length == 0)
             {
-                m_EndDate = new DateTime(0);
+                m_EndDate = DateTime.MinValue;
                 return;
             }
 
